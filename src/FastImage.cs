@@ -18,9 +18,9 @@ namespace ComputerVision
 			/// Three one-byte fields with no padding make this struct 3 bytes, so adding col to a
 			/// PixelData pointer moves 3 bytes per column, matching 24-bit pixels.
 			/// </summary>
-			public byte red;
-			public byte green;
 			public byte blue;
+			public byte green;
+			public byte red;
 		}
 
 		//here are the variables that we use during our image-related methods
