@@ -88,9 +88,9 @@ namespace ComputerVision
 			 */
 
 			//get pointer to the pixel (x,y) multiply y by the row stride because the bitmap is a 1D representation of a 2D array
-			PixelData* p = (PixelData*)((byte*)(void*)bitmapData.Scan0 + (row * bitmapData.Stride)) + col; //pointer arithmetic here.
+			PixelData* p = (PixelData*)((byte*)bitmapData.Scan0 + (row * bitmapData.Stride)) + col; //pointer arithmetic here.
 
-			color = Color.FromArgb((int)p->red, (int)p->green, (int)p->blue);
+			color = Color.FromArgb(p->red, p->green, p->blue);
 
 			return color;
 		}
@@ -102,10 +102,10 @@ namespace ComputerVision
 		public unsafe void SetPixel(int col, int row, Color c)
 		{
 			//get pointer to the pixel (x,y) multiply y by the row stride because the bitmap is a 1D representation of a 2D array
-			PixelData* p = (PixelData*)((byte*)(void*)bitmapData.Scan0 + (row * bitmapData.Stride)) + col; //pointer arithmetic here.
-			p->red = (byte)c.R;
-			p->green = (byte)c.G;
-			p->blue = (byte)c.B;
+			PixelData* p = (PixelData*)((byte*)bitmapData.Scan0 + (row * bitmapData.Stride)) + col; //pointer arithmetic here.
+			p->red = c.R;
+			p->green = c.G;
+			p->blue = c.B;
 		}
 
 		public Bitmap GetBitMap()
