@@ -25,7 +25,6 @@ namespace ComputerVision
 
 		//here are the variables that we use during our image-related methods
 		private Rectangle rectangle;	//bounding rectangle
-		private Color color;			//colour of the pixel
 		private Point size;				//size of the image
 		public int Height = 0;			//height
 		public int Width = 0;				//width
@@ -90,9 +89,7 @@ namespace ComputerVision
 			//get pointer to the pixel (x,y) multiply y by the row stride because the bitmap is a 1D representation of a 2D array
 			PixelData* p = (PixelData*)((byte*)bitmapData.Scan0 + (row * bitmapData.Stride)) + col; //pointer arithmetic here.
 
-			color = Color.FromArgb(p->red, p->green, p->blue);
-
-			return color;
+			return Color.FromArgb(p->red, p->green, p->blue);
 		}
 
 		/// <summary>
